@@ -90,7 +90,7 @@ namespace UnityEngine
             values.Clear();
             if (File.Exists(path))
                 foreach (string[] line in File.ReadAllLines(path).Select(l => l.Split('\t')))
-                    values[line[1]] = line[0] == "f" ? float.Parse(line[2], CultureInfo.InvariantCulture) : int.Parse(line[2]);
+                    values[line[1]] = line[0] == "f" ? float.Parse(line[2], CultureInfo.InvariantCulture) : (object)int.Parse(line[2]);
         }
 
         public static int GetInt(string key)

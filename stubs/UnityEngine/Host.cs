@@ -41,7 +41,7 @@ namespace UnityEngine
             scenes.Add((name, build));
         }
 
-        internal static string SceneName(int index)
+        public static string SceneName(int index)
         {
             return scenes[index].name;
         }

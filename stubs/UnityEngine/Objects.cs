@@ -23,6 +23,7 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original)
         {
             GameObject copy = original.Copy();
+            copy.name = original.name + "(Clone)";
             copy.transform.position = original.transform.position;
             copy.transform.rotation = original.transform.rotation;
             if (copy.activeInHierarchy)
