@@ -46,7 +46,7 @@ public class MainMenu : MonoBehaviour {
 
         }
         AdsPlugin.Instance.requestInterstitialAd(MediationSettings.interOnSelectionAdUnitId);
-        AdsPlugin.Instance.showInterstitialAd(MediationSettings.rectangleAdUnitId);
+        AdsPlugin.Instance.showInterstitialAd(MediationSettings.interOnSelectionAdUnitId);
         if (PlayerPrefs.GetInt(AdsPlugin._RemoveAdPrefs) == 0)
         {
 

@@ -20,4 +20,15 @@ public class MainMenuTests : SceneTest
         Assert.Equal("MainMenu", Host.Scene);
         Assert.Equal(50, GameConstants.getCash());
     }
+
+    [Fact]
+    public void Job02_MainMenuOpens_ShowsCashHidesLoadingShowsOffersAndTheInterstitial()
+    {
+        MainMenu menu = Menu();
+
+        Assert.Equal("300", menu.HeaderCash.text);
+        Assert.False(Active("LoadingScreen"));
+        Assert.True(Active("InAppOffers"));
+        Assert.Matches(@"Ads: inter-on-selection loaded\s+Ads: inter-on-selection shown", log.ToString());
+    }
 }
