@@ -79,7 +79,7 @@ public class UpgradeMenuController : MonoBehaviour {
 		SniperMaxZoomText.text = stats [3];
 		SniperReloadTimeText.text = stats [4];
 		SniperCapacityText.text = stats [5];
-		if (GameConstants.GetSniperLevelUpdate (sniper) < 4) {
+		if (GameConstants.GetSniperLevelUpdate (sniper) < 3) {
 			
 			UpdateButton.gameObject.SetActive (true);
 			stats = GameConstants.getUpdatesSniper (sniper, GameConstants.GetSniperLevelUpdate (sniper)+1);
@@ -124,7 +124,7 @@ public class UpgradeMenuController : MonoBehaviour {
 		SniperCapacityText.text = stats [5];
 
 	
-		if (GameConstants.GetAssaultLevelUpdate(sniper) < 4) {
+		if (GameConstants.GetAssaultLevelUpdate(sniper) < 3) {
 			
 			UpdateButton.gameObject.SetActive (true);
 			stats = GameConstants.getUpdatesAssault (sniper, GameConstants.GetAssaultLevelUpdate (sniper)+1);
