@@ -150,7 +150,7 @@ public static class Scenes
         manager.extracamera = Add<WASD>("IntroCamera", level).transform;
         manager.extracamera.position = new Vector3(0f, 20f, -40f);
         manager.playerspawnpoint = Point("PlayerSpawnPoint", level, 0f, 1f, -20f);
-        manager.enemyspawnpoints = new[] { Point("EnemySpawnPoint", level, 0f, 0f, 50f) };
+        manager.enemyspawnpoints = new[] { Point("EnemySpawnPoint", level, 0f, 0f, 20f) };
 
         ObjectMoveToScript gorilla = Add<ObjectMoveToScript>("Gorilla", level);
         gorilla.transform.position = manager.enemyspawnpoints[0].position;

@@ -62,8 +62,13 @@ public class AdsPlugin
     /// <summary>Plays the loaded rewarded video to its end, which uses it up.</summary>
     public void showRewardedVideo()
     {
-        if (rewardedAdUnitId != null && Change(rewardedAdUnitId, null))
-            onCompleteRewardedVideo?.Invoke();
+        if (rewardedAdUnitId == null || !ads.Remove(rewardedAdUnitId))
+        {
+            Debug.Log("Ads: no rewarded video loaded");
+            return;
+        }
+        Debug.Log("Ads: " + rewardedAdUnitId + " played to its end");
+        onCompleteRewardedVideo?.Invoke();
     }
 }
 
