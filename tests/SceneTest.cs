@@ -77,6 +77,11 @@ public abstract class SceneTest : IDisposable
         return Named(name).activeInHierarchy;
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < 0.01f, expected + " != " + actual);
+    }
+
     protected static string TextOf(string name)
     {
         return Named(name).GetComponent<Text>().text;
