@@ -24,20 +24,19 @@ public class AdsPlugin
         Debug.Log("Ads: " + id + " loaded");
     }
 
-    /// <summary>Puts a loaded ad in that state, or removes it for null; false when none is loaded.</summary>
-    bool Change(string id, string state)
+    /// <summary>Puts a loaded ad in that state, or removes it for null.</summary>
+    void Change(string id, string state)
     {
         if (!ads.ContainsKey(id))
         {
             Debug.Log("Ads: no ad loaded under " + id);
-            return false;
+            return;
         }
         if (state == null)
             ads.Remove(id);
         else
             ads[id] = state;
         Debug.Log("Ads: " + id + " " + (state ?? "destroyed"));
-        return true;
     }
 
     public void requestBannerAd() { Load(BannerAdUnitId); }

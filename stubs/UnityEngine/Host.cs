@@ -82,9 +82,7 @@ namespace UnityEngine
                         b.started = true;
                         b.Send("Start");
                     }
-            foreach (Behaviour b in Live(b => true))
-                if (b.isActiveAndEnabled)
-                    b.Send("Update");
+            SendAll("Update");
             foreach (Routine r in routines.Where(r => r.frame < frame && time + 1e-6 >= r.at).ToList())
                 if (routines.Remove(r))
                     Resume(r);
@@ -94,9 +92,7 @@ namespace UnityEngine
                 DestroyNow(d.target);
             }
             Drawn.Clear();
-            foreach (Behaviour b in Live(b => true))
-                if (b.isActiveAndEnabled)
-                    b.Send("OnGUI");
+            SendAll("OnGUI");
             click = null;
             if (pending != null)
                 Load(pending);
@@ -111,6 +107,14 @@ namespace UnityEngine
         public static void Click(float x, float y)
         {
             click = (x, y);
+        }
+
+        /// <summary>Sends the message to each active and enabled behaviour, as long as it stays so.</summary>
+        static void SendAll(string message)
+        {
+            foreach (Behaviour b in Live(b => true))
+                if (b.isActiveAndEnabled)
+                    b.Send(message);
         }
 
         static List<Behaviour> Live(Func<Behaviour, bool> which)
