@@ -49,8 +49,20 @@ public static class Program
             if (Moving.Contains(go.name))
                 Console.WriteLine("  " + go.name + " at " + go.transform.position + ", rotation " + go.transform.rotation.eulerAngles);
         }
+        Console.WriteLine("  shown: " + string.Join(", ", Host.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() == null && !Moving.Contains(g.name)).Select(Shown)));
         foreach (string drawn in Host.Drawn)
             Console.WriteLine("  GUI " + drawn);
+    }
+
+    /// <summary>An object as the shown line names it: its sprite, a running animation, its volume.</summary>
+    static string Shown(GameObject go)
+    {
+        Image image = go.GetComponent<Image>();
+        Animator animator = go.GetComponent<Animator>();
+        AudioSource audio = go.GetComponent<AudioSource>();
+        return go.name + (image != null && image.sprite != null ? " [" + image.sprite.name + "]" : "")
+            + (animator != null && animator.enabled ? " (animated)" : "")
+            + (audio != null ? " (volume " + audio.volume.ToString(CultureInfo.InvariantCulture) + ")" : "");
     }
 
     static void Step(string[] step)

@@ -115,7 +115,7 @@ public static class Scenes
             level.AddComponent<Image>().enabled = false;
             level.AddComponent<Button>().interactable = false;
             level.AddComponent<Animator>().enabled = false;
-            Make("Lock", level.transform);
+            Make(level.name + " Lock", level.transform);
         }
         levels.LoadingScreen = menu.LoadingScreen;
         menu.LevelsMenu = levels.gameObject;
