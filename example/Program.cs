@@ -41,6 +41,7 @@ public static class Program
             Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message);
         }
         Console.WriteLine("  scene " + Host.Scene + ", time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+        List<string> shown = new List<string>();
         foreach (GameObject go in Host.Objects.Where(g => g.activeInHierarchy))
         {
             Text text = go.GetComponent<Text>();
@@ -48,8 +49,10 @@ public static class Program
                 Console.WriteLine("  " + go.name + ": " + text.text);
             if (Moving.Contains(go.name))
                 Console.WriteLine("  " + go.name + " at " + go.transform.position + ", rotation " + go.transform.rotation.eulerAngles);
+            else if (text == null)
+                shown.Add(Shown(go));
         }
-        Console.WriteLine("  shown: " + string.Join(", ", Host.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() == null && !Moving.Contains(g.name)).Select(Shown)));
+        Console.WriteLine("  shown: " + string.Join(", ", shown));
         foreach (string drawn in Host.Drawn)
             Console.WriteLine("  GUI " + drawn);
     }
