@@ -12,7 +12,7 @@ public class SlowMo : MonoBehaviour {
     IEnumerator slowMo() {
 		Debug.Log ("SlowMo Called");
 		Time.timeScale = 0.1f;
-		yield return new WaitForSeconds (4);
+		yield return new WaitForSecondsRealtime (4);
 		Time.timeScale = 1;
 	}
 }

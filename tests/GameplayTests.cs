@@ -122,9 +122,9 @@ public class GameplayTests : SceneTest
         Gameplay(1);
 
         Assert.Equal(0.1f, Time.timeScale);
-        Wait(39.5f);
+        Wait(3.9f);
         Assert.Equal(0.1f, Time.timeScale);
-        Wait(1f);
+        Wait(0.2f);
         Assert.Equal(1f, Time.timeScale);
     }
 

@@ -71,6 +71,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Waits in real time, whatever the time scale.</summary>
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+
+        public WaitForSecondsRealtime(float time)
+        {
+            seconds = time;
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Field)]
     public class HeaderAttribute : Attribute
     {

@@ -1,7 +1,7 @@
 // Stand-in for Unity (UnityEngine), the host engine, which is not rebuilt: the host's side, which
 // Unity itself plays. Scenes in build order with the code that builds each, loading, frames
-// (pending Starts, Update, coroutines, timed destroys, OnGUI, a pending scene switch), held keys
-// and a queued click.
+// (pending Starts, Update, coroutines in game or real time, timed destroys, OnGUI, a pending scene
+// switch), held keys and a queued click.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public IEnumerator body;
             public double at;
+            public bool real;
             public int frame;
         }
 
@@ -28,6 +29,7 @@ namespace UnityEngine
         internal static bool building;
         internal static string pending;
         static double time;
+        static double realTime;
         static int frame;
 
         public static string Scene { get; private set; }
@@ -74,6 +76,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
+            realTime += seconds;
             List<Behaviour> due;
             while ((due = Live(b => !b.started)).Count > 0)
                 foreach (Behaviour b in due)
@@ -83,7 +86,7 @@ namespace UnityEngine
                         b.Send("Start");
                     }
             SendAll("Update");
-            foreach (Routine r in routines.Where(r => r.frame < frame && time + 1e-6 >= r.at).ToList())
+            foreach (Routine r in routines.Where(r => r.frame < frame && (r.real ? realTime : time) + 1e-6 >= r.at).ToList())
                 if (routines.Remove(r))
                     Resume(r);
             foreach (var d in destroys.Where(d => time + 1e-6 >= d.at).ToList())
@@ -148,7 +151,9 @@ namespace UnityEngine
         {
             if (!r.body.MoveNext() || !r.owner.gameObject.activeInHierarchy)
                 return;
-            r.at = time + ((r.body.Current as WaitForSeconds)?.seconds ?? 0f);
+            WaitForSecondsRealtime real = r.body.Current as WaitForSecondsRealtime;
+            r.real = real != null;
+            r.at = r.real ? realTime + real.seconds : time + ((r.body.Current as WaitForSeconds)?.seconds ?? 0f);
             r.frame = frame;
             routines.Add(r);
         }
