@@ -58,6 +58,7 @@ public class InGameAdsScript : MonoBehaviour {
             counter++;
 
             newAd.gameObject.SetActive(true);
+            Destroy(newAd, 9f);
             StartCoroutine(AdsCall());
         }
     }

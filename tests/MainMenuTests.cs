@@ -181,10 +181,10 @@ public class MainMenuTests : SceneTest
         Assert.Empty(Offers());
         Wait(1f);
         Assert.Equal(new[] { "All guns offer(Clone)" }, Offers());
-        Wait(20f);
-        Assert.Equal(new[] { "All guns offer(Clone)", "No ads offer(Clone)", "10000 coins offer(Clone)" }, Offers());
+        Wait(10f);
+        Assert.Equal(new[] { "No ads offer(Clone)" }, Offers());
         Named("InAppOffers").SetActive(false);
         Wait(10f);
-        Assert.Equal(3, Offers().Length);
+        Assert.Empty(Offers());
     }
 }
