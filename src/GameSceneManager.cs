@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Lands a parachute drop: movetoApointScript calls parachootReached every frame once its parachute
-/// is within 30 units of its point.
+/// Lands a parachute drop: movetoApointScript calls parachootReached once its parachute is within
+/// 30 units of its point.
 /// </summary>
 public class GameSceneManager : MonoBehaviour {
 
@@ -10,8 +10,7 @@ public class GameSceneManager : MonoBehaviour {
 	public Transform parachute;
 
 	/// <summary>
-	/// Moves the player to the parachute before activating it, then deactivates the parachute, which
-	/// ends the calls.
+	/// Moves the player to the parachute before activating it, then deactivates the parachute.
 	/// </summary>
 	public void parachootReached()
 	{

@@ -26,8 +26,7 @@ public class movetoApointScript : MonoBehaviour {
 	void Update () {
         if (check)
         {
-            // Moves 0.5 units per frame; once within 30 units it calls parachootReached every
-            // frame while check stays true.
+            // Moves 0.5 units per frame; once within 30 units it calls parachootReached once.
             if (Vector3.Distance(transform.position, MoveToPoints.position) > 30f)
             {
                 transform.position = Vector3.MoveTowards(transform.position, MoveToPoints.position, 0.5f);
@@ -35,6 +34,7 @@ public class movetoApointScript : MonoBehaviour {
             else
             {
                 GSM.parachootReached();
+                check = false;
             }
         }
     }
