@@ -116,7 +116,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             buttonWidth, buttonHeight);
         if (GUI.Button(showRectangleRect, "Show\nRectangleAd"))
         {
-            AdsPlugin.Instance.showInterstitialAd(MediationSettings.rectangleAdUnitId);
+            AdsPlugin.Instance.showRectangleAd();
         }
 
         Rect hideRectangleRect = new Rect(

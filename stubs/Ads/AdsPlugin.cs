@@ -45,6 +45,7 @@ public class AdsPlugin
     public void destroyBannerAd() { Change(BannerAdUnitId, null); }
 
     public void requestRectangleAd(GoogleMobileAds.Api.AdPosition position) { Load(MediationSettings.rectangleAdUnitId); }
+    public void showRectangleAd() { Change(MediationSettings.rectangleAdUnitId, "shown"); }
     public void hideRectangleAd() { Change(MediationSettings.rectangleAdUnitId, "hidden"); }
     public void destroyRectangleAd() { Change(MediationSettings.rectangleAdUnitId, null); }
 
