@@ -160,7 +160,7 @@ public class GameConstants : MonoBehaviour
     static string sniper5Level3Cost = "1650";
     #endregion
 
-    #region LEVEL4
+    #region SniperLevel4
     static string sniper1Level4Power = "50";
     static string sniper1Level4recoil = "3.5";
     static string sniper1Level4stability = "35";
@@ -648,22 +648,22 @@ public class GameConstants : MonoBehaviour
     }
 
     /// <summary>
-    /// a is the 0-based sniper (0 to 4) and b the 0-based upgrade level (0 to 3). A valid pair
-    /// returns eight strings: the seven table values in field order, then a level label. For
+    /// gun is the 0-based sniper (0 to 4) and level the 0-based upgrade level (0 to 3). A valid
+    /// pair returns eight strings: the seven table values in field order, then a level label. For
     /// example, getUpdatesSniper(2, 1) returns "50", "4.20", "40", "32", "2.3", "3", "1350", "Level
     /// 2". If either index is out of range, no case matches and the shared list comes back empty.
     /// </summary>
-    public static List<string> getUpdatesSniper(int a, int b)
+    public static List<string> getUpdatesSniper(int gun, int level)
     {
         // Clearing first keeps entries from earlier calls from piling up ahead of this result.
         // Without it, index 0 would no longer be power. It also empties any list a caller kept
         // from a previous call.
         perks.Clear();
 
-        switch (a)
+        switch (gun)
         {
             case 0:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(sniper1Level1Power);
@@ -673,8 +673,8 @@ public class GameConstants : MonoBehaviour
                         perks.Add(sniper1Level1ReloadTime);
                         perks.Add(sniper1Level1Capacity);
                         perks.Add(sniper1Level1Cost);
-                        // The label is always b + 1, because the level fields are numbered from 1
-                        // and b from 0.
+                        // The label is always level + 1, because the level fields are numbered
+                        // from 1 and level from 0.
                         perks.Add("Level 1");
                         break;
                     case 1:
@@ -708,11 +708,11 @@ public class GameConstants : MonoBehaviour
                         perks.Add("Level 4");
                         break;
                 }
-                // Only a is checked here. A valid a with b outside 0 to 3 adds nothing.
+                // Only gun is checked here. A valid gun with level outside 0 to 3 adds nothing.
                 break;
 
             case 1:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(sniper2Level1Power);
@@ -758,7 +758,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 2:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(sniper3Level1Power);
@@ -804,7 +804,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 3:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(sniper4Level1Power);
@@ -850,7 +850,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 4:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(sniper5Level1Power);
@@ -899,21 +899,21 @@ public class GameConstants : MonoBehaviour
     }
 
     /// <summary>
-    /// Same contract as getUpdatesSniper: a is the assault gun (0 to 4), b the level (0 to 3), and
-    /// eight strings or an empty list come back. Slot 3 is always an empty string here. For
+    /// Same contract as getUpdatesSniper: gun is the assault gun (0 to 4), level the upgrade level
+    /// (0 to 3), and eight strings or an empty list come back. Slot 3 is always an empty string here. For
     /// example, getUpdatesAssault(4, 3) returns "55", "1.5", "63", "", "0.5", "40", "1850", "Level
     /// 4".
     /// </summary>
-    public static List<string> getUpdatesAssault(int a, int b)
+    public static List<string> getUpdatesAssault(int gun, int level)
     {
         // This is the same shared list getUpdatesSniper fills. Calling either method replaces
         // whatever the other returned before.
         perks.Clear();
 
-        switch (a)
+        switch (gun)
         {
             case 0:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(assault1Level1Power);
@@ -959,7 +959,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 1:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(assault2Level1Power);
@@ -1005,7 +1005,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 2:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(assault3Level1Power);
@@ -1051,7 +1051,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 3:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(assault4Level1Power);
@@ -1097,7 +1097,7 @@ public class GameConstants : MonoBehaviour
                 break;
 
             case 4:
-                switch (b)
+                switch (level)
                 {
                     case 0:
                         perks.Add(assault5Level1Power);
@@ -1160,8 +1160,7 @@ public class GameConstants : MonoBehaviour
         // would need this bound raised.
         for (int i = 0; i < 5; i++)
         {
-            // The 00 literal is the integer 0.
-            SetSniperLevelUpdate(i, 00);
+            SetSniperLevelUpdate(i, 0);
         }
         // Index 0 is never written here, so any value already stored under "Sniper0" stays as it
         // was. If it was never set, it reads as 0.
@@ -1173,7 +1172,7 @@ public class GameConstants : MonoBehaviour
         // Same range of 0 to 4 as the sniper loop, one index per assault gun.
         for (int i = 0; i < 5; i++)
         {
-            SetAssaultLevelUpdate(i, 00);
+            SetAssaultLevelUpdate(i, 0);
         }
         // As with snipers, "Assault0" is left untouched.
         setAssaultUnlock(1, 0);
