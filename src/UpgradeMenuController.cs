@@ -70,8 +70,7 @@ public class UpgradeMenuController : MonoBehaviour {
 		}
 	}
 	public void SelectredGunStats(int sniper){
-		List<string> stats = new List<string>();
-		stats = GameConstants.getUpdatesSniper (sniper, GameConstants.GetSniperLevelUpdate (sniper));
+		List<string> stats = GameConstants.getUpdatesSniper (sniper, GameConstants.GetSniperLevelUpdate (sniper));
 		selectedSniperGun = sniper;
 		SniperPower.text = stats [0];
 		SniperRecoilTimeText.text = stats [1];
@@ -94,8 +93,7 @@ public class UpgradeMenuController : MonoBehaviour {
 	public void setUpdateOfSniperPurchased(){
 
 		if (GunTypeSelected == 0) {
-		List<string> stats  = new List<string>();
-			stats = GameConstants.getUpdatesSniper (selectedSniperGun, GameConstants.GetSniperLevelUpdate (selectedSniperGun) + 1);
+			List<string> stats = GameConstants.getUpdatesSniper (selectedSniperGun, GameConstants.GetSniperLevelUpdate (selectedSniperGun) + 1);
 			if (int.Parse(stats[6])< GameConstants.getCash()) {
 				GameConstants.SetSniperLevelUpdate(selectedSniperGun, GameConstants.GetSniperLevelUpdate (selectedSniperGun)+1);
 				GameConstants.DecrementCash(int.Parse( stats[6]));
@@ -112,10 +110,9 @@ public class UpgradeMenuController : MonoBehaviour {
             maxZoom.gameObject.SetActive(false);
         }
 	}
-	public void SelectredGunStatsAssault(int sniper){
-		List<string> stats = new List<string>();
-		stats = GameConstants.getUpdatesAssault (sniper, GameConstants.GetAssaultLevelUpdate(sniper));
-		selectedAssautGun = sniper;
+	public void SelectredGunStatsAssault(int gun){
+		List<string> stats = GameConstants.getUpdatesAssault (gun, GameConstants.GetAssaultLevelUpdate(gun));
+		selectedAssautGun = gun;
 		SniperPower.text = stats [0];
 		SniperRecoilTimeText.text = stats [1];
 		SniperStabilityText.text = stats [2];
@@ -124,10 +121,10 @@ public class UpgradeMenuController : MonoBehaviour {
 		SniperCapacityText.text = stats [5];
 
 	
-		if (GameConstants.GetAssaultLevelUpdate(sniper) < 3) {
+		if (GameConstants.GetAssaultLevelUpdate(gun) < 3) {
 			
 			UpdateButton.gameObject.SetActive (true);
-			stats = GameConstants.getUpdatesAssault (sniper, GameConstants.GetAssaultLevelUpdate (sniper)+1);
+			stats = GameConstants.getUpdatesAssault (gun, GameConstants.GetAssaultLevelUpdate (gun)+1);
 			updateCostText.text = stats [6];
 			LevelNumberText.text = stats [7];
 		} else {
@@ -136,8 +133,7 @@ public class UpgradeMenuController : MonoBehaviour {
 
 	}
 	public void setUpdateOfAssaultPurchased(){
-		List<string> stats = new List<string>();
-		stats = GameConstants.getUpdatesAssault (selectedAssautGun, GameConstants.GetAssaultLevelUpdate (selectedAssautGun) + 1);
+		List<string> stats = GameConstants.getUpdatesAssault (selectedAssautGun, GameConstants.GetAssaultLevelUpdate (selectedAssautGun) + 1);
 		if (int.Parse(stats[6]) < GameConstants.getCash()) {
 			GameConstants.DecrementCash(int.Parse( stats[6]));
 			GameConstants.SetAssaultLevelUpdate(selectedAssautGun, GameConstants.GetAssaultLevelUpdate (selectedAssautGun)+1);

@@ -222,8 +222,7 @@ public class WeaponsMenuController : MonoBehaviour {
 		selectBtn.SetActive (false);
 	}
 	public void SelectredGunStats(int sniper){
-		List<string> stats = new List<string>();
-		stats = GameConstants.getUpdatesSniper (sniper, GameConstants.GetSniperLevelUpdate (sniper));
+		List<string> stats = GameConstants.getUpdatesSniper (sniper, GameConstants.GetSniperLevelUpdate (sniper));
 		SniperPower.text = stats [0];
 		SniperRecoilTimeText.text = stats [1];
 		SniperStabilityText.text = stats [2];
@@ -233,9 +232,8 @@ public class WeaponsMenuController : MonoBehaviour {
 		updateCostText.text = stats [6];
 		LevelNumberText.text = stats [7];
 	}
-	public void SelectredGunStatsAssault(int sniper){
-		List<string> stats = new List<string>();
-		stats = GameConstants.getUpdatesAssault (sniper, GameConstants.GetAssaultLevelUpdate(sniper));
+	public void SelectredGunStatsAssault(int gun){
+		List<string> stats = GameConstants.getUpdatesAssault (gun, GameConstants.GetAssaultLevelUpdate(gun));
 		SniperPower.text = stats [0];
 		SniperRecoilTimeText.text = stats [1];
 		SniperStabilityText.text = stats [2];
