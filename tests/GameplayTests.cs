@@ -22,7 +22,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job06_GameplayOpens_ActivatesTheModeAndTheChosenLevel()
+    public void GameplayOpens_ActivatesTheModeAndTheChosenLevel()
     {
         GameConstants.setAssaultLevelSelected(1);
         Gameplay(1);
@@ -32,7 +32,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job17_LevelIntro_TypesTheObjectiveThenStartsThePlayer()
+    public void LevelIntro_TypesTheObjectiveThenStartsThePlayer()
     {
         Gameplay(0);
         Level1ManagerScript level = Find<Level1ManagerScript>();
@@ -59,7 +59,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job18_AmmoHud_ShowsAmmoOffersTheVideoAndAddsBullets()
+    public void AmmoHud_ShowsAmmoOffersTheVideoAndAddsBullets()
     {
         Gameplay(0);
         Find<Level1ManagerScript>().StartGame();
@@ -74,7 +74,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job19_EquippedGunInHand_KeepsOnlyTheEquippedAssaultGun()
+    public void EquippedGunInHand_KeepsOnlyTheEquippedAssaultGun()
     {
         GameConstants.setGunAssault(2);
         Gameplay(1);
@@ -86,7 +86,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job20_ActionCamera_FollowsTheBulletEasesAndCutsToThePoint()
+    public void ActionCamera_FollowsTheBulletEasesAndCutsToThePoint()
     {
         Gameplay(0);
         NewCameraEffectScript preset = Find<NewCameraEffectScript>();
@@ -117,7 +117,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job21_SlowMotion_HoldsATenthForFourSeconds()
+    public void SlowMotion_HoldsATenthForFourSeconds()
     {
         Gameplay(1);
 
@@ -129,7 +129,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job22_Patrol_WalksThePointsInALoopTurningTowardTheNext()
+    public void Patrol_WalksThePointsInALoopTurningTowardTheNext()
     {
         Gameplay(0);
         ObjectMoveToScript gorilla = Find<ObjectMoveToScript>();
@@ -149,7 +149,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job23_ParachuteDrop_MovesToItsPointAndLandsThePlayer()
+    public void ParachuteDrop_MovesToItsPointAndLandsThePlayer()
     {
         Gameplay(1);
         Transform parachute = Named("Parachute").transform;
@@ -165,7 +165,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job24_FreeFlyCamera_MovesAlongItsLocalAxes()
+    public void FreeFlyCamera_MovesAlongItsLocalAxes()
     {
         Gameplay(0);
         Transform camera = Named("IntroCamera").transform;
@@ -180,7 +180,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job25_SpinningProps_SpinAboutZAndY()
+    public void SpinningProps_SpinAboutZAndY()
     {
         Gameplay(0);
         Wait(1f);
@@ -191,7 +191,7 @@ public class GameplayTests : SceneTest
     }
 
     [Fact]
-    public void Job26_ChatRow_GivesItsTextsAndSetsThePortrait()
+    public void ChatRow_GivesItsTextsAndSetsThePortrait()
     {
         Gameplay(0);
         messageRowSetterScript chat = Find<messageRowSetterScript>();

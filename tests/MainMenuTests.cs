@@ -6,7 +6,7 @@ using Xunit;
 public class MainMenuTests : SceneTest
 {
     [Fact]
-    public void Job01_FirstLaunch_SetsTheStartingProgressAndOpensGameplayOnce()
+    public void FirstLaunch_SetsTheStartingProgressAndOpensGameplayOnce()
     {
         Host.Load("MainMenu");
 
@@ -24,7 +24,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job02_MainMenuOpens_ShowsCashHidesLoadingShowsOffersAndTheInterstitial()
+    public void MainMenuOpens_ShowsCashHidesLoadingShowsOffersAndTheInterstitial()
     {
         MainMenu menu = Menu();
 
@@ -35,7 +35,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job03_MenuNavigation_OpensEachPanelAndBackClosesIt()
+    public void MenuNavigation_OpensEachPanelAndBackClosesIt()
     {
         MainMenu menu = Menu();
 
@@ -49,7 +49,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job04_ModeChoice_SetsTheModeAndOpensTheLevelMenu()
+    public void ModeChoice_SetsTheModeAndOpensTheLevelMenu()
     {
         MainMenu menu = Menu();
         menu.PlayButton();
@@ -75,7 +75,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job05_LevelSelect_UnlocksTheReachedLevelsAndGoesHunting()
+    public void LevelSelect_UnlocksTheReachedLevelsAndGoesHunting()
     {
         MainMenu menu = Menu();
         menu.PlayButton();
@@ -110,7 +110,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job12_VideoForCash_AddsTwoHundred()
+    public void VideoForCash_AddsTwoHundred()
     {
         MainMenu menu = Menu();
 
@@ -120,7 +120,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job13_StoreGrants_CashGunsNoAdsFromTheNextLaunchAndThePrefs()
+    public void StoreGrants_CashGunsNoAdsFromTheNextLaunchAndThePrefs()
     {
         MainMenu menu = Menu();
 
@@ -138,7 +138,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job14_SoundAndMusic_SetVolumesAndPrefs()
+    public void SoundAndMusic_SetVolumesAndPrefs()
     {
         MainMenu menu = Menu();
 
@@ -154,7 +154,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job15_LinksAndExit_OpenTheStorePagesAndQuitSavingPrefs()
+    public void LinksAndExit_OpenTheStorePagesAndQuitSavingPrefs()
     {
         MainMenu menu = Menu();
 
@@ -170,7 +170,7 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void Job16_OffersCycle_PutsTheNextOfferUnderItsParentEveryTenSeconds()
+    public void OffersCycle_PutsTheNextOfferUnderItsParentEveryTenSeconds()
     {
         Menu();
         Transform slot = Named("OfferSlot").transform;

@@ -4,7 +4,7 @@ using Xunit;
 public class ProgressAndAdsTests : SceneTest
 {
     [Fact]
-    public void Job27_AdsDemo_DrawsFpsAndButtonsThatCallTheAdService()
+    public void AdsDemo_DrawsFpsAndButtonsThatCallTheAdService()
     {
         Open("AdsDemo");
 
@@ -19,7 +19,7 @@ public class ProgressAndAdsTests : SceneTest
     }
 
     [Fact]
-    public void Job28_ProgressStore_KeepsProgressAcrossLaunches()
+    public void ProgressStore_KeepsProgressAcrossLaunches()
     {
         Host.Load("MainMenu");
         GameConstants.incrementCash(250);

@@ -16,7 +16,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void Job07_BrowseGuns_ShowsOneGunItsStatsAndItsButton()
+    public void BrowseGuns_ShowsOneGunItsStatsAndItsButton()
     {
         WeaponsMenuController weapons = Weapons();
 
@@ -41,7 +41,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void Job08_BuyGun_UnlocksAndChargesOrAlertsWhenCashIsShort()
+    public void BuyGun_UnlocksAndChargesOrAlertsWhenCashIsShort()
     {
         WeaponsMenuController weapons = Weapons();
         weapons.SelectSniperGun(1);
@@ -60,7 +60,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void Job09_EquipGun_StoresTheEquippedGun()
+    public void EquipGun_StoresTheEquippedGun()
     {
         GameConstants.setSniperUnlock(2, 1);
         GameConstants.setAssaultUnlock(3, 1);
@@ -82,7 +82,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void Job10_UpgradeGun_RaisesTheLevelAndChargesUntilTheLastLevelHidesTheButton()
+    public void UpgradeGun_RaisesTheLevelAndChargesUntilTheLastLevelHidesTheButton()
     {
         WeaponsMenuController weapons = Weapons();
         GameConstants.setCash(10000);
@@ -144,7 +144,7 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void Job11_ResetProgress_RestoresCashUpgradesAndLocks()
+    public void ResetProgress_RestoresCashUpgradesAndLocks()
     {
         WeaponsMenuController weapons = Weapons();
         Find<MainMenu>().UnlockAllGuns();
