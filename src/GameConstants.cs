@@ -900,9 +900,9 @@ public class GameConstants : MonoBehaviour
 
     /// <summary>
     /// Same contract as getUpdatesSniper: gun is the assault gun (0 to 4), level the upgrade level
-    /// (0 to 3), and eight strings or an empty list come back. Slot 3 is always an empty string here. For
-    /// example, getUpdatesAssault(4, 3) returns "55", "1.5", "63", "", "0.5", "40", "1850", "Level
-    /// 4".
+    /// (0 to 3), and eight strings or an empty list come back. Slot 3 is always an empty string
+    /// here. For example, getUpdatesAssault(4, 3) returns "55", "1.5", "63", "", "0.5", "40",
+    /// "1850", "Level 4".
     /// </summary>
     public static List<string> getUpdatesAssault(int gun, int level)
     {
